@@ -1,0 +1,7 @@
+namespace DorneRen.Core.Data.EventHandlers
+{
+	/// <summary>
+	/// Signature for events that carry HelixEventArgs to subscribers.
+	/// </summary>
+	public delegate void HelixEventHandler(object sender, HelixEventArgs e);
+}

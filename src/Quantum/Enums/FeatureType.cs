@@ -1,0 +1,17 @@
+using System.ComponentModel;
+
+namespace DorneRen.Core.Data.Quantum.Enums
+{
+	/// <summary>
+	/// Unknown is 0; Start and Stop follow as 1 and 2.
+	/// </summary>
+	public enum FeatureType
+	{
+		[Description("Unknown")]
+		Unknown,
+		[Description("Start")]
+		Start,
+		[Description("Stop")]
+		Stop
+	}
+}
