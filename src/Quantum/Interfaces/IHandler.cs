@@ -1,4 +1,4 @@
-using DorneRen.Core.Data.Quantum.Models;
+using DorneRen.Core.Data.Trackers.Quantum.Models;
 
 namespace DorneRen.Core.Data.Quantum.Interfaces
 {

@@ -109,9 +109,9 @@ namespace DorneRen.Core.Data.Trackers.Quantum.Handlers
             
             // The feature is cloned so later changes to stored state do not alter the event
             // already queued.
-            Feature feature = (Feature) stateManager.GetState(Enums.StateType.Feature);
+            Models.States.Feature feature = (Models.States.Feature) stateManager.GetState(Enums.StateType.Feature);
             if (feature != null) {
-                quantumEvent.SetState((Feature)feature.Clone());
+                quantumEvent.SetState((Models.States.Feature)feature.Clone());
             }
             // The state is stored before the clone is taken, so the event and the stored state
             // start out identical.
@@ -179,7 +179,7 @@ namespace DorneRen.Core.Data.Trackers.Quantum.Handlers
                         Timestamp = quantumEvent.Timestamp,
                         SequenceNumber = quantumEvent.SequenceNumber,
                         EventCaseID = quantumEvent.EventCase.Name,
-                        Feature = (Feature) quantumEvent.GetState(Enums.StateType.Feature)
+                        Feature = (Models.States.Feature) quantumEvent.GetState(Enums.StateType.Feature)
                     },
                     State = (StateDetails) quantumEvent.GetState(Enums.StateType.StateDetails),
                     Operation = new Operation()
@@ -201,12 +201,12 @@ namespace DorneRen.Core.Data.Trackers.Quantum.Handlers
             
             mssg.VenonaEvent = quantumEvent;
             
-            Search search = (Search) stateManager.GetState(Enums.StateType.Search);
+            Models.States.Search search = (Models.States.Search) stateManager.GetState(Enums.StateType.Search);
             if (search != null)
             {
                 // This assumes SetState has already put StateDetails on the event; without it
                 // State is null and this throws.
-                mssg.MessageDetails.State.Search = (Search) search.Clone();
+                mssg.MessageDetails.State.Search = (Models.States.Search) search.Clone();
             }
         
             View view = (View) stateManager.GetState(Enums.StateType.View);

@@ -4,7 +4,6 @@ using System.Threading;
 using DorneRen.Core.Data.Models;
 using DorneRen.Core.Data.Trackers.Quantum.Constants;
 using DorneRen.Core.Data.Trackers.Quantum.Enums;
-using DorneRen.Core.Data.Trackers.Quantum.Exceptions;
 using DorneRen.Core.Data.Trackers.Quantum.Interfaces;
 using DorneRen.Core.Data.Trackers.Quantum.Managers;
 using DorneRen.Core.Data.Trackers.Quantum.Models;
@@ -207,7 +206,7 @@ namespace DorneRen.Core.Data.Trackers.Quantum.Handlers
                     },
                     Application = new Models.Application()
                     {
-                        Error = new Error()
+                        Error = new Models.Error()
                         {
                             ErrorType = (string)GetSafeValue("appErrorType", quantumEvent.options),
                             ErrorCode = (string)GetSafeValue("appErrorCode", quantumEvent.options)
@@ -218,10 +217,10 @@ namespace DorneRen.Core.Data.Trackers.Quantum.Handlers
             
             mssg.VenonaEvent = quantumEvent;
             
-            Search search = (Search) stateManager.GetState(Enums.StateType.Search);
+            Models.States.Search search = (Models.States.Search) stateManager.GetState(Enums.StateType.Search);
             if (search != null)
             {
-                mssg.MessageDetails.State.Search = (Search) search.Clone();
+                mssg.MessageDetails.State.Search = (Models.States.Search) search.Clone();
             }
         
             View view = (View) stateManager.GetState(Enums.StateType.View);

@@ -166,7 +166,7 @@ namespace DorneRen.Core.Data.Trackers.Quantum.Handlers
         /// </summary>
         /// <param name="stateName">State name</param>
         /// <returns>Quantum state object</returns>
-        protected StateDetails CreateStateInstance(string stateName)
+        protected StateDetails CreateStateInstance(string stateName = null)
         {
             // Builds the next state from the previous StateDetails. The caller must store it with
             // SetState; this method only reads the state manager, apart from the transition it may

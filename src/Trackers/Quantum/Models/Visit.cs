@@ -4,6 +4,7 @@ using NullValueHandling = Newtonsoft.Json.NullValueHandling;
 using DorneRen.Core.Data.Trackers.Quantum.Models.States;
 using DorneRen.Core.Data.Models;
 using DorneRen.Core.Data.Trackers.Quantum.Enums;
+using DorneRen.Core.Data.Trackers.Quantum.Utils;
 
 namespace DorneRen.Core.Data.Trackers.Quantum.Models
 {

@@ -3,6 +3,7 @@ using Newtonsoft.Json;
 using DorneRen.Core.Data.Models;
 using DorneRen.Core.Data.Trackers.Quantum.Enums;
 using DorneRen.Core.Data.Trackers.Quantum.Interfaces;
+using DorneRen.Core.Data.Trackers.Quantum.Utils;
 
 namespace DorneRen.Core.Data.Trackers.Quantum.Models.States
 {
