@@ -289,6 +289,8 @@ namespace DorneRen.Core.Data.Trackers.Quantum.Handlers
                     return new Authentication(stateManager, LoginType.Stop, context);
                 case EventType.Logout:
                     return new Authentication(stateManager, LoginType.Logout, context);
+                case EventType.InVisitOauthRefresh:
+                    return new Authentication(stateManager, LoginType.InVisitAuth, context);
                 case EventType.ApiCall:
                     return new ApiCall(stateManager, context);
                 case EventType.SelectAction:
