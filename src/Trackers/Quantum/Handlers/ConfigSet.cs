@@ -49,8 +49,7 @@ namespace DorneRen.Core.Data.Trackers.Quantum.Handlers
 
             if (user == null)
             {
-                // A new user is kept only in a local variable; it is never stored or sent with the
-                // event.
+                // A new user is stored by the User branch below, with its role.
                 user = new User();
             }
 
@@ -94,6 +93,7 @@ namespace DorneRen.Core.Data.Trackers.Quantum.Handlers
                     account.ConfigurationFactors = (string) GetSafeValue("configurationFactors", quantumEvent.options);
 
                     user.Role = (string) GetSafeValue("userRole", quantumEvent.options);
+                    stateManager.SetState(user);
                     break;
                 case ConfigSetType.Device:
                     // Device config does not change the account, but the account is still cloned
