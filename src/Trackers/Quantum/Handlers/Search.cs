@@ -88,9 +88,9 @@ namespace DorneRen.Core.Data.Trackers.Quantum.Handlers
                 // the close as user triggered.
                 quantumEvent.options["msgTriggeredBy"] = "user";
 
-                // Removed before SetState below, so the state stored after a close comes from the
-                // instance read at the top; it is stored again without change.
-                this.stateManager.RemoveState(StateType.Search);
+                // The search lives in the state, so clearing it there closes it for every later
+                // message and lets the next search take a new SearchID.
+                currentState.Search = null;
             }
 
             // This should happen for both Search and SearchClosed
