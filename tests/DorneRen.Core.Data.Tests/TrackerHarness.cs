@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using DorneRen.Core.Data.Enums;
 using DorneRen.Core.Data.Models;
 using DorneRen.Core.Data.Stubs;
 using DorneRen.Core.Data.Trackers.Quantum;
@@ -34,6 +35,15 @@ namespace DorneRen.Core.Data.Tests
 		public Package Track(EventType eventType, Dictionary<string, object> options = null)
 		{
 			Tracker.Track(new EventCase { Name = eventType.ToString(), EventType = eventType }, null, options ?? new Dictionary<string, object>());
+			return Last;
+		}
+
+		public Package SetPage(string pageName, Dictionary<string, object> options = null)
+		{
+			options = options ?? new Dictionary<string, object>();
+			options["currPageName"] = pageName;
+			options["currPageAppSection"] = "main";
+			Tracker.SetPage(new EventCase { Name = pageName, EventType = EventType.PageView }, null, PageStatus.Complete, options);
 			return Last;
 		}
 	}

@@ -1,10 +1,11 @@
 using DorneRen.Core.Data.Enums;
 using DorneRen.Core.Data.Stubs;
+using DorneRen.Core.Data.Trackers.Quantum.Enums;
 using Xunit;
 
 namespace DorneRen.Core.Data.Tests
 {
-	public class SessionTests
+	public class TrackerTests
 	{
 		[Fact]
 		public void StartSessionDispatchesOnePackageWithTheDeviceAndConnection()
@@ -24,6 +25,32 @@ namespace DorneRen.Core.Data.Tests
 			Assert.Equal("appInitializing", details.State.Name);
 			Assert.Equal("Pixel 9", package.Visit.Device.Model);
 			Assert.Equal(ConnectionType.Wifi, package.Visit.Connection.ConnectionType);
+		}
+
+		[Fact]
+		public void EventTypeWithoutHandlerAndDisposedTrackerDispatchNothing()
+		{
+			var harness = new TrackerHarness();
+
+			harness.Track(EventType.PurchaseStart);
+			Assert.Single(harness.Packages);
+
+			harness.Tracker.Dispose();
+			harness.Track(EventType.ApiCall);
+			Assert.Single(harness.Packages);
+		}
+
+		[Fact]
+		public void NetworkChangeReachesTheConnectionOfTheNextVisit()
+		{
+			var harness = new TrackerHarness();
+
+			((StubConnectivity)harness.Connector.Connectivity).ChangeConnection(ConnectionType.Cellular);
+			var package = harness.Track(EventType.ApiCall);
+
+			Assert.Equal(ConnectionType.Cellular, package.Visit.Connection.ConnectionType);
+			Assert.Equal(ConnectionType.Unknown, harness.Packages[0].Visit.Connection.ConnectionType);
+			Assert.Equal(2, harness.Message.Message.SequenceNumber);
 		}
 	}
 }
