@@ -98,6 +98,26 @@ namespace DorneRen.Core.Data.Tests
 		}
 
 		[Fact]
+		public void DispatchedPageDoesNotChangeWithLaterEvents()
+		{
+			var harness = new TrackerHarness();
+			harness.SetPage("home");
+			var first = harness.Track(EventType.ApplicationActivity, new Dictionary<string, object>
+			{
+				{ "currPageElemUiName", "Autopay" }, { "onSiteCampaignId", "C1" }
+			});
+
+			harness.Track(EventType.ApplicationActivity, new Dictionary<string, object>
+			{
+				{ "currPageElemUiName", "Paperless" }, { "onSiteCampaignId", "C2" }
+			});
+
+			var page = first.MessageDetailsList[0].State.View.CurrentPage;
+			Assert.Equal("Autopay", page.Elements.Name);
+			Assert.Equal("C1", page.PageSection.OnSiteCampaignID);
+		}
+
+		[Fact]
 		public void ApplicationActivityAddsThePromotionOnlyWhenPromotionFieldsAreGiven()
 		{
 			var harness = new TrackerHarness();

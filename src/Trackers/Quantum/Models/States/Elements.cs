@@ -1,3 +1,4 @@
+using System;
 using Newtonsoft.Json;
 
 namespace DorneRen.Core.Data.Trackers.Quantum.Models.States
@@ -5,7 +6,7 @@ namespace DorneRen.Core.Data.Trackers.Quantum.Models.States
     /// <summary>
     ///     Element of a page
     /// </summary>
-    public class Elements : ModelBase
+    public class Elements : ModelBase, ICloneable
     {
         /// <summary>
         ///     UI name
@@ -60,5 +61,10 @@ namespace DorneRen.Core.Data.Trackers.Quantum.Models.States
         /// </summary>
         [JsonProperty("selectedOptions")]
         public string[] SelectedOptions { get; set; }
+
+        /// <summary>
+        ///     Clones the current object
+        /// </summary>
+        public object Clone() => MemberwiseClone();
     }
 }

@@ -112,8 +112,16 @@ namespace DorneRen.Core.Data.Trackers.Quantum.Models.States
         public long PageViewTimeMS { get; set; }
 
         /// <summary>
-        ///     Clones the current object
+        ///     Clones the current object; elements and sections are cloned too, since later
+        ///     events change them in place
         /// </summary>
-        public object Clone() => MemberwiseClone();
+        public object Clone()
+        {
+            var clone = (Page) MemberwiseClone();
+            clone.Elements = (Elements) Elements?.Clone();
+            clone.PageSection = (Section) PageSection?.Clone();
+            clone.PageSubSection = (Section) PageSubSection?.Clone();
+            return clone;
+        }
     }
 }
