@@ -13,10 +13,10 @@ namespace DorneRen.Core.Data.Tests
 		public void SecondPageViewCarriesTheFirstAsPreviousPage()
 		{
 			var harness = new TrackerHarness();
-			harness.SetPage("home");
+			var first = harness.SetPage("home", new Dictionary<string, object> { { "viewDeviceType", "stb" } });
 			Thread.Sleep(20);
 
-			var package = harness.SetPage("bill", new Dictionary<string, object> { { "accountDetailsBillStatus", "paid" } });
+			var package = harness.SetPage("bill", new Dictionary<string, object> { { "accountDetailsBillStatus", "paid" }, { "viewDeviceType", "tv" } });
 
 			var view = harness.Message.State.View;
 			Assert.Equal("PAGE_START", harness.Message.Message.Name);
@@ -27,6 +27,8 @@ namespace DorneRen.Core.Data.Tests
 			Assert.Equal(0, view.PreviousePage.SequenceNumber);
 			Assert.True(view.PreviousePage.PageViewTimeMS >= 20);
 			Assert.Equal("paid", package.Visit.Account.AccountDetails.BillingStatus);
+			Assert.Equal("tv", view.Device.DeviceType);
+			Assert.Equal("stb", first.MessageDetailsList[0].State.View.Device.DeviceType);
 		}
 
 		[Fact]

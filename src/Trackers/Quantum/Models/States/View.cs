@@ -46,13 +46,14 @@ namespace DorneRen.Core.Data.Trackers.Quantum.Models.States
         public int CompareTo(object o) => StateType.CompareTo(((IState) o).StateType);
 
         /// <summary>
-        ///     Clones the current object; both pages are cloned too
+        ///     Clones the current object; both pages and the device are cloned too
         /// </summary>
         public object Clone()
         {
             var clone = (View) MemberwiseClone();
             clone.CurrentPage = (Page) CurrentPage?.Clone();
             clone.PreviousePage = (Page) PreviousePage?.Clone();
+            clone.Device = (ViewDevice) Device?.Clone();
             return clone;
         }
     }

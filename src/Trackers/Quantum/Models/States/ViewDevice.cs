@@ -1,3 +1,4 @@
+using System;
 using Newtonsoft.Json;
 
 namespace DorneRen.Core.Data.Trackers.Quantum.Models.States
@@ -5,7 +6,7 @@ namespace DorneRen.Core.Data.Trackers.Quantum.Models.States
     /// <summary>
     ///     Device shown in a view
     /// </summary>
-    public class ViewDevice : ModelBase
+    public class ViewDevice : ModelBase, ICloneable
     {
         /// <summary>
         ///     Device type
@@ -24,5 +25,10 @@ namespace DorneRen.Core.Data.Trackers.Quantum.Models.States
         /// </summary>
         [JsonProperty("status")]
         public string Status { get; set; }
+
+        /// <summary>
+        ///     Clones the current object
+        /// </summary>
+        public object Clone() => MemberwiseClone();
     }
 }
