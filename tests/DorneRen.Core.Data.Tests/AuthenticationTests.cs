@@ -35,6 +35,11 @@ namespace DorneRen.Core.Data.Tests
 
 			harness.Track(EventType.Logout);
 			Assert.Null(harness.Track(EventType.ApiCall).Visit.Login);
+
+			harness.Track(EventType.LoginStart);
+			var unreported = harness.Track(EventType.LoginStop);
+			Assert.False(unreported.Visit.Login.LoggedIn);
+			Assert.Null(harness.Message.Operation.Success);
 		}
 
 		[Fact]

@@ -45,6 +45,11 @@ namespace DorneRen.Core.Data.Tests
 			harness.Track(EventType.ApplicationActivity);
 			Assert.Null(harness.Message.Message.Feature);
 			Assert.Null(harness.Message.Operation.UserEntry);
+
+			harness.Track(EventType.FeatureStart, new Dictionary<string, object> { { "msgFeatureName", "pay" } });
+			harness.Track(EventType.FeatureStop, new Dictionary<string, object> { { "msgFeatureName", "pay" } });
+			Assert.Equal("FEATURE_STOP", harness.Message.Message.Name);
+			Assert.Null(harness.Message.Operation.Success);
 		}
 
 		[Fact]
@@ -63,6 +68,10 @@ namespace DorneRen.Core.Data.Tests
 			harness.Track(EventType.DeepLinkStop, new Dictionary<string, object> { { "opSuccess", true } });
 			harness.Track(EventType.UserFeedback);
 			Assert.Null(harness.Message.State.Referrer);
+
+			harness.Track(EventType.DeepLinkStop);
+			Assert.Equal("DEEP_LINK_STOP", harness.Message.Message.Name);
+			Assert.Null(harness.Message.Operation.Success);
 		}
 	}
 }

@@ -115,9 +115,8 @@ namespace DorneRen.Core.Data.Trackers.Quantum.Handlers
                             stateManager.SetState(account);
                             login.LoginCompletedTimestamp = DateTime.Now;
 
-                            // opSuccess is read directly and unboxed, so if it is missing or not a
-                            // bool this throws instead of defaulting.
-                            if (!(bool) quantumEvent.options["opSuccess"])
+                            // A missing or null opSuccess counts as a failed login.
+                            if ((bool?) GetSafeValue("opSuccess", quantumEvent.options) != true)
                             {
                                 login.LoggedIn = false;
                                 // Failed attempts build up across stops until a success sets the
@@ -199,7 +198,7 @@ namespace DorneRen.Core.Data.Trackers.Quantum.Handlers
                     State = (StateDetails) quantumEvent.GetState(Enums.StateType.StateDetails),
                     Operation = new Operation()
                     {
-                        Success = LoginType != Enums.LoginType.Stop ? null : (bool?) quantumEvent.options["opSuccess"],
+                        Success = LoginType != Enums.LoginType.Stop ? null : (bool?) GetSafeValue("opSuccess", quantumEvent.options),
                         OperationType = (string) GetSafeValue("opType", quantumEvent.options),
                         
                         UserEntry = LoginType != Enums.LoginType.Logout ? userEntry : null

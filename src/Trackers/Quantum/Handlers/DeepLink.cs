@@ -122,7 +122,7 @@ namespace DorneRen.Core.Data.Trackers.Quantum.Handlers
                         PaymentMethod = (string)GetSafeValue("pmtMethod", quantumEvent.options),
                     },
 
-                    Success = this.DeepLinkType == DeepLinkType.Stop ? (bool)quantumEvent.options["opSuccess"] : (bool?)null,
+                    Success = this.DeepLinkType == DeepLinkType.Stop ? (bool?)GetSafeValue("opSuccess", quantumEvent.options) : (bool?)null,
                     OperationType = (string)GetSafeValue("opType", quantumEvent.options),
                     UserPreferenceCategory = (string)GetSafeValue("opUserPrefCat", quantumEvent.options),
                 },

@@ -121,7 +121,7 @@ namespace DorneRen.Core.Data.Trackers.Quantum.Handlers
                         PaymentMethod = (string)GetSafeValue("pmtMethod", quantumEvent.options),
                     },
 
-                    Success = this.FeatureType == FeatureType.Stop ? (bool)quantumEvent.options["opSuccess"] : (bool?)null,
+                    Success = this.FeatureType == FeatureType.Stop ? (bool?)GetSafeValue("opSuccess", quantumEvent.options) : (bool?)null,
                     OperationType = (string)GetSafeValue("opType", quantumEvent.options),
                     UserPreferenceCategory = (string)GetSafeValue("opUserPrefCat", quantumEvent.options),
                 },
