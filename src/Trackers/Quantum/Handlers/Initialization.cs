@@ -75,7 +75,7 @@ namespace DorneRen.Core.Data.Trackers.Quantum.Handlers
                         SequenceNumber = quantumEvent.SequenceNumber
                     },
 
-                    State = (Models.States.StateDetails) this.stateManager.GetState(StateType.StateDetails)
+                    State = (Models.States.StateDetails) quantumEvent.GetState(StateType.StateDetails)
                 }
             };
         }
