@@ -50,10 +50,9 @@ namespace DorneRen.Core.Data.Trackers.Quantum.Models
         /// <returns>Value representing comparison</returns>
         public int CompareTo(object o)
         {
-            // Direct cast: a null argument throws NullReferenceException on the next line, and any
-            // non-OperationDevice throws InvalidCastException, unlike the other states which cast
-            // to IState.
-            var operationDevice = (OperationDevice) o;
+            // Cast to IState like the other states: a null argument throws NullReferenceException
+            // on the next line.
+            var operationDevice = (IState) o;
             // Ordering uses only StateType, so two devices with different MAC addresses compare as
             // equal (0).
             return StateType.CompareTo(operationDevice.StateType);

@@ -194,12 +194,11 @@ namespace DorneRen.Core.Data.Trackers.Quantum.Models.States
         public int CompareTo(object o) => StateType.CompareTo(((IState) o).StateType);
 
         /// <summary>
-        /// Shallow copy: AccountDetails and PaymentRestrictions are shared with the source, so
-        /// changing them through the clone also changes the original.
+        /// Shallow copy: AccountDetails, AccountFeatures and PaymentRestrictions are shared with the
+        /// source, so changing them through the clone also changes the original.
         /// </summary>
         public object Clone()
         {
-            // AccountFeatures is not in the list, so a clone always has null features.
             return new Account
             {
                 StateType = StateType,
@@ -219,6 +218,7 @@ namespace DorneRen.Core.Data.Trackers.Quantum.Models.States
                 BillingSlice = BillingSlice,
                 AccountBillingState = AccountBillingState,
                 AccountDetails = AccountDetails,
+                AccountFeatures = AccountFeatures,
                 System = System,
                 SystemAgent = SystemAgent,
                 SystemPrincipal = SystemPrincipal,

@@ -108,8 +108,7 @@ namespace DorneRen.Core.Data.Trackers.Quantum.Models.States
         public int CompareTo(object o) => StateType.CompareTo(((IState)o).StateType);
 
         /// <summary>
-        /// SavedCredentials and StateType are not copied, so the clone has null SavedCredentials
-        /// and the default StateType.
+        /// StateType is not copied, so the clone has the default StateType.
         /// </summary>
         public object Clone() => new Device
         {
@@ -121,6 +120,7 @@ namespace DorneRen.Core.Data.Trackers.Quantum.Models.States
             Uuid = Uuid,
             UsedStorage = UsedStorage,
             AvailableStorage = AvailableStorage,
+            SavedCredentials = SavedCredentials,
             AndroidDeviceID = AndroidDeviceID
         };
     }
