@@ -174,12 +174,12 @@ namespace DorneRen.Core.Data.Trackers.Quantum.Handlers
 
         public QuantumMessage GetMessage(QuantumEvent quantumEvent)
         {
-            // The clone result is discarded, so the message gets the stored UserEntry object
-            // itself.
+            // The message gets a clone of the stored UserEntry, so later state changes do not
+            // alter it.
             UserEntry userEntry = (UserEntry) stateManager.GetState(Enums.StateType.UserEntry);
             if (userEntry != null)
             {
-                userEntry.Clone();
+                userEntry = (UserEntry) userEntry.Clone();
             }
             
             QuantumMessage mssg = new QuantumMessage(quantumEvent)
