@@ -33,9 +33,9 @@ namespace DorneRen.Core.Data.Trackers.Quantum.Handlers
 
         public Authentication(StateManager stateManager, LoginType loginType, Context context) : base(stateManager, context)
         {
-            // Zero is the default enum value, so an unset login type is rejected here rather than
+            // Unknown is the default value, so an unset login type is rejected here rather than
             // failing later in SetState.
-            if (loginType == 0)
+            if (loginType == LoginType.Unknown)
                 throw new Exception("LoginType was not set for handler.");
             
             LoginType = loginType;

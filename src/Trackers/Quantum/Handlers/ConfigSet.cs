@@ -30,8 +30,8 @@ namespace DorneRen.Core.Data.Trackers.Quantum.Handlers
 
         public ConfigSet(StateManager stateManager, ConfigSetType configSetType, Context context) : base(stateManager, context)
         {
-            // Zero is the default enum value, so an unset type is rejected here.
-            if(configSetType == 0)
+            // Unknown is the default enum value, so an unset type is rejected here.
+            if(configSetType == ConfigSetType.Unknown)
                 throw new Exception("ConfigSetType was not set for handler.");
 
             this.configSetType = configSetType;
