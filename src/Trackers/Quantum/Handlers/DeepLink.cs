@@ -122,7 +122,7 @@ namespace DorneRen.Core.Data.Trackers.Quantum.Handlers
                         PaymentMethod = (string)GetSafeValue("pmtMethod", quantumEvent.options),
                     },
 
-                    Success = this.DeepLinkType == DeepLinkType.Stop ? (bool?)GetSafeValue("opSuccess", quantumEvent.options) : (bool?)null,
+                    Success = this.DeepLinkType == DeepLinkType.Stop ? (bool?)GetSafeValue("opSuccess", quantumEvent.options) : null,
                     OperationType = (string)GetSafeValue("opType", quantumEvent.options),
                     UserPreferenceCategory = (string)GetSafeValue("opUserPrefCat", quantumEvent.options),
                 },
@@ -141,14 +141,12 @@ namespace DorneRen.Core.Data.Trackers.Quantum.Handlers
 
             // Context is set after the initializer because Message is only reachable once
             // MessageDetails exists.
-            QuantumMessage vMsg = quantumMessage;
+            quantumMessage.VenonaEvent = quantumEvent;
+            quantumMessage.MessageDetails.Message.Context = (string) GetSafeValue("msgContext", quantumEvent.options);
 
-            vMsg.VenonaEvent = quantumEvent;
-            vMsg.MessageDetails.Message.Context = (string) GetSafeValue("msgContext", quantumEvent.options);
+            ProcessMessage(quantumMessage);
 
-            ProcessMessage(vMsg);
-
-            return vMsg;
+            return quantumMessage;
         }
     }
 }

@@ -121,7 +121,7 @@ namespace DorneRen.Core.Data.Trackers.Quantum.Handlers
                         PaymentMethod = (string)GetSafeValue("pmtMethod", quantumEvent.options),
                     },
 
-                    Success = this.FeatureType == FeatureType.Stop ? (bool?)GetSafeValue("opSuccess", quantumEvent.options) : (bool?)null,
+                    Success = this.FeatureType == FeatureType.Stop ? (bool?)GetSafeValue("opSuccess", quantumEvent.options) : null,
                     OperationType = (string)GetSafeValue("opType", quantumEvent.options),
                     UserPreferenceCategory = (string)GetSafeValue("opUserPrefCat", quantumEvent.options),
                 },
@@ -138,14 +138,12 @@ namespace DorneRen.Core.Data.Trackers.Quantum.Handlers
                 State = ((StateDetails)quantumEvent.GetState(StateType.StateDetails))
             };
 
-            QuantumMessage vMsg = quantumMessage;
+            quantumMessage.VenonaEvent = quantumEvent;
+            quantumMessage.MessageDetails.Message.Context = (string) GetSafeValue("msgContext", quantumEvent.options);
 
-            vMsg.VenonaEvent = quantumEvent;
-            vMsg.MessageDetails.Message.Context = (string) GetSafeValue("msgContext", quantumEvent.options);
+            ProcessMessage(quantumMessage);
 
-            ProcessMessage(vMsg);
-
-            return vMsg;
+            return quantumMessage;
         }
     }
 }
