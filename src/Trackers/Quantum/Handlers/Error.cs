@@ -42,16 +42,16 @@ namespace DorneRen.Core.Data.Trackers.Quantum.Handlers
                 // The tracked feature is changed in place through the reference GetState returns,
                 // as Feature.Stop also does. The event gets a clone, so later changes do not reach
                 // this message.
-                Models.States.Feature lfeature = (Models.States.Feature)(stateManager.GetState(StateType.Feature));
+                Models.States.Feature feature = (Models.States.Feature)(stateManager.GetState(StateType.Feature));
 
                 // With no feature in progress the names are dropped, and the message's Feature
                 // comes from whatever the event already holds.
-                if (lfeature != null)
+                if (feature != null)
                 {
-                    lfeature.Name = newFeature.Name;
-                    lfeature.FeatureType = newFeature.FeatureType;
-                    lfeature.FeatureStepName = newFeature.FeatureStepName;
-                    quantumEvent.SetState((Models.States.Feature)lfeature.Clone());
+                    feature.Name = newFeature.Name;
+                    feature.FeatureType = newFeature.FeatureType;
+                    feature.FeatureStepName = newFeature.FeatureStepName;
+                    quantumEvent.SetState((Models.States.Feature)feature.Clone());
                 }
             }
 
@@ -59,13 +59,13 @@ namespace DorneRen.Core.Data.Trackers.Quantum.Handlers
             // Validate the data
             //
 
-            var gotIt = GetSafeValue("appErrorExtras", quantumEvent.options);
+            var errorExtras = GetSafeValue("appErrorExtras", quantumEvent.options);
 
             // A missing appErrorExtras is allowed. Any other type is rejected here rather than
             // failing later at the cast in GetMessage.
-            if (gotIt != null)
+            if (errorExtras != null)
             {
-                if (!(gotIt is Dictionary<string, string>))
+                if (!(errorExtras is Dictionary<string, string>))
                 {
                     // The throw comes before the state is saved, so a bad event leaves the stored
                     // app state as it was.

@@ -45,7 +45,7 @@ namespace DorneRen.Core.Data.Trackers.Quantum.Handlers
             };
 
             // The feature is read before the switch, so Stop sees the feature that Start saved.
-            Models.States.Feature lfeature = (Models.States.Feature)(stateManager.GetState(StateType.Feature));
+            Models.States.Feature feature = (Models.States.Feature)(stateManager.GetState(StateType.Feature));
 
             switch (this.FeatureType)
             {
@@ -60,14 +60,14 @@ namespace DorneRen.Core.Data.Trackers.Quantum.Handlers
 
                     // Stop with no open feature sets no Feature state on the event, so the
                     // message's Feature may be missing.
-                    if (lfeature != null)
+                    if (feature != null)
                     {
-                        lfeature.Name = newFeature.Name;
-                        lfeature.FeatureType = newFeature.FeatureType;
-                        lfeature.FeatureStepName = newFeature.FeatureStepName;
+                        feature.Name = newFeature.Name;
+                        feature.FeatureType = newFeature.FeatureType;
+                        feature.FeatureStepName = newFeature.FeatureStepName;
                         // On Stop the event takes the stored instance itself, not a clone, because
                         // it is removed from the manager right after.
-                        quantumEvent.SetState(lfeature);
+                        quantumEvent.SetState(feature);
                         this.stateManager.RemoveState(StateType.Feature);
                     }
                     break;
