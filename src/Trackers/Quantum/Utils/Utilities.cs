@@ -17,7 +17,7 @@ namespace DorneRen.Core.Data.Trackers.Quantum.Utils
         /// <param name="eventType">Event type.</param>
         public static string EventTypeToString(EventType eventType)
         {
-            var wireType = (Data.Quantum.Enums.EventType)(int)eventType;
+            var wireType = (Data.Quantum.Enums.EventType)eventType;
             return typeof(Data.Quantum.Enums.EventType).GetField(wireType.ToString()).GetCustomAttribute<DescriptionAttribute>().Description;
         }
     }
