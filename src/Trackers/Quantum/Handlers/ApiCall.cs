@@ -51,28 +51,7 @@ namespace DorneRen.Core.Data.Trackers.Quantum.Handlers
                     State = ((StateDetails)quantumEvent.GetState(StateType.StateDetails)),
                     Application = new Application
                     {
-                        Api = new Api
-                        {
-                            ApiCached = (bool?)GetSafeValue("appApiCached", quantumEvent.options),
-                            ApiCategory = (string)GetSafeValue("appApiCat", quantumEvent.options),
-                            ApiName = (string)GetSafeValue("appApiName", quantumEvent.options),
-                            DataCenter = (string)GetSafeValue("appApiDataCenter", quantumEvent.options),
-                            QueryParameters = (string)GetSafeValue("appApiQueryParameters", quantumEvent.options),
-                            ReportedHeaders = (string)GetSafeValue("apiReportedHeaders", quantumEvent.options),
-                            ResponseCode = (string)GetSafeValue("appApiResponseCode", quantumEvent.options),
-                            ServiceResult = (string)GetSafeValue("appApiServiceResult", quantumEvent.options),
-                            ResponseText = (string)GetSafeValue("appApiResponseText", quantumEvent.options),
-                            ResponseTimeMs = (int?)GetSafeValue("appApiResponseTimeMs", quantumEvent.options),
-                            Host = (string)GetSafeValue("appApiHost", quantumEvent.options),
-                            Path = (string)GetSafeValue("appApiPath", quantumEvent.options),
-                            HttpVerb = (string)GetSafeValue("appApiHttpVerb", quantumEvent.options),
-                            MaxRetryCount = (int?)GetSafeValue("appApiRetryCnt", quantumEvent.options),
-                            TraceId = (string)GetSafeValue("appApiTraceId", quantumEvent.options),
-                            ReponseSize = (int?)GetSafeValue("appApiResponseSize", quantumEvent.options),
-                            Retry = (bool?)GetSafeValue("appApiRetry", quantumEvent.options),
-                            RetryCount = (int?)GetSafeValue("appApiRetryCnt", quantumEvent.options),
-                            WillRetry = (bool?)GetSafeValue("appApiWillRetry", quantumEvent.options)
-                        }
+                        Api = CreateApiInstance(quantumEvent.options)
                     },
                     Operation = new Operation
                     {

@@ -330,6 +330,39 @@ namespace DorneRen.Core.Data.Trackers.Quantum.Handlers
         }
 
         /// <summary>
+        /// Creates the API details of a message from the appApi options
+        /// </summary>
+        /// <param name="options">Options of the event</param>
+        /// <returns>API details</returns>
+        protected Api CreateApiInstance(Dictionary<string, object> options)
+        {
+            // appApiRetryCnt fills both MaxRetryCount and RetryCount, so both always carry the
+            // same value.
+            return new Api
+            {
+                ApiCached = (bool?)GetSafeValue("appApiCached", options),
+                ApiCategory = (string)GetSafeValue("appApiCat", options),
+                ApiName = (string)GetSafeValue("appApiName", options),
+                DataCenter = (string)GetSafeValue("appApiDataCenter", options),
+                QueryParameters = (string)GetSafeValue("appApiQueryParameters", options),
+                ReportedHeaders = (string)GetSafeValue("apiReportedHeaders", options),
+                ResponseCode = (string)GetSafeValue("appApiResponseCode", options),
+                ServiceResult = (string)GetSafeValue("appApiServiceResult", options),
+                ResponseText = (string)GetSafeValue("appApiResponseText", options),
+                ResponseTimeMs = (int?)GetSafeValue("appApiResponseTimeMs", options),
+                Host = (string)GetSafeValue("appApiHost", options),
+                Path = (string)GetSafeValue("appApiPath", options),
+                HttpVerb = (string)GetSafeValue("appApiHttpVerb", options),
+                MaxRetryCount = (int?)GetSafeValue("appApiRetryCnt", options),
+                TraceId = (string)GetSafeValue("appApiTraceId", options),
+                ReponseSize = (int?)GetSafeValue("appApiResponseSize", options),
+                Retry = (bool?)GetSafeValue("appApiRetry", options),
+                RetryCount = (int?)GetSafeValue("appApiRetryCnt", options),
+                WillRetry = (bool?)GetSafeValue("appApiWillRetry", options)
+            };
+        }
+
+        /// <summary>
         /// Safely reads a key from the dictionary
         /// </summary>
         /// <param name="key">Key</param>
